@@ -12,8 +12,8 @@ public class control_video : MonoBehaviour {
 	public int n =0;
 	// Use this for initialization
 	void Start () {
-		VideoPlayer vp = gameObject.GetComponent<VideoPlayer> ();
-		AudioSource aud = gameObject.GetComponent<AudioSource> ();
+		vp = gameObject.GetComponent<VideoPlayer> ();
+		aud = gameObject.GetComponent<AudioSource> ();
 		ani = GetComponent<Animator> ();
 		StartCoroutine ("Video_end");
 	}

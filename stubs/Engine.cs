@@ -28,13 +28,13 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool kept, destroyed;
+		internal bool kept;
 		public string tag = "Untagged";
 		public Transform transform { get; }
 		public GameObject gameObject => this;
 		public bool activeSelf { get; private set; } = true;
 		// The stand-in has no parenting, so an object is active in the hierarchy when it is itself.
-		public bool activeInHierarchy => activeSelf && !destroyed;
+		public bool activeInHierarchy => activeSelf;
 
 		public GameObject(string name, params Type[] components)
 		{

@@ -62,13 +62,11 @@ namespace UnityEngine.SceneManagement
 		internal static void Load(string sceneName)
 		{
 			var build = scenes.Single(s => s.name == sceneName).build;
-			foreach (var gone in Host.objects.Where(o => !o.kept).ToList())
-			{
-				gone.destroyed = true;
-				gone.SetActive(false);
-				Host.objects.Remove(gone);
-				Host.invokes.RemoveAll(i => i.owner.gameObject == gone);
-			}
+			// A destroyed object leaves the world with its scripts' coroutines and invokes; the
+			// host may still read what it last held.
+			Host.objects.RemoveAll(o => !o.kept);
+			Host.routines.RemoveAll(r => !Host.objects.Contains(r.owner.gameObject));
+			Host.invokes.RemoveAll(i => !Host.objects.Contains(i.owner.gameObject));
 			active = sceneName;
 			build?.Invoke();
 			sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
