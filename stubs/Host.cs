@@ -153,7 +153,7 @@ public static class Host
 		return null;
 	}
 
-	internal static IEnumerable<Collider> Colliders()
+	internal static List<Collider> Colliders()
 	{
 		return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().Where(c => c.enabled).ToList();
 	}
@@ -161,7 +161,7 @@ public static class Host
 	/// <summary>Sends OnTriggerEnter to both objects of each pair of boxes that began to overlap.</summary>
 	static void Touch()
 	{
-		var boxes = Colliders().ToList();
+		var boxes = Colliders();
 		var now = new HashSet<(Collider, Collider)>();
 		for (var i = 0; i < boxes.Count; i++)
 			for (var j = i + 1; j < boxes.Count; j++)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.XR;
-using UnityEngine.SceneManagement;
 using Xunit;
+using static Scenes;
 using Object = UnityEngine.Object;
 
 // The engine stand-in keeps one world, so the tests run one at a time.
@@ -50,7 +50,7 @@ public class HeadsetTests
 		Host.Run(2);
 		Assert.True(scene.walk.activeSelf);
 		Assert.False(scene.trump.activeSelf);
-		Assert.Equal("sick_game1_vr", SceneManager.GetActiveScene().name);
+		Assert.Equal("sick_game1_vr", Active);
 		Assert.False(scene.fade.GetBool("f"));
 		Host.Run(3.7f);
 		Assert.True(scene.play.activeSelf);
@@ -59,27 +59,16 @@ public class HeadsetTests
 		Assert.False(scene.bg.isPlaying);
 		Assert.False(scene.trump.GetComponent<AudioSource>().enabled);
 		Host.Run(1.6f);
-		Assert.Equal("sick_game1_vr", SceneManager.GetActiveScene().name);
+		Assert.Equal("sick_game1_vr", Active);
 		Host.Run(0.1f);
-		Assert.Equal("sick_game2_vr", SceneManager.GetActiveScene().name);
+		Assert.Equal("sick_game2_vr", Active);
 	}
-
-	static string Active => SceneManager.GetActiveScene().name;
-
-	static GameObject MainCamera() => new GameObject("Main Camera", typeof(Camera), typeof(MixedVRCameraController)) { tag = "MainCamera" };
 
 	static GameObject Player<T>(float z) where T : controller
 	{
 		var player = new GameObject("player", typeof(BoxCollider), typeof(T)) { tag = "Player" };
 		player.transform.position = new Vector3(0, 0, z);
 		return player;
-	}
-
-	static GameObject Box(string name, float z, string tag = "Untagged")
-	{
-		var box = new GameObject(name, typeof(BoxCollider)) { tag = tag };
-		box.transform.position = new Vector3(0, 0, z);
-		return box;
 	}
 
 	[Fact]
@@ -188,7 +177,7 @@ public class HeadsetTests
 	public void V5_normal_street_walks_only_once_both_sides_are_looked_at()
 	{
 		Host.Reset("normal_game1_vr", "normal_game2_vr");
-		var camera = MainCamera();
+		MainCamera();
 		var player = Player<controller>(0);
 		var scene = player.AddComponent<VRLookwalk>();
 		scene.player = player.GetComponent<controller>();
@@ -272,7 +261,9 @@ public class HeadsetTests
 			Host.Frame();
 		Assert.Equal(new Vector3(4.12f, 3, -12.08f), player.transform.position);
 		Assert.True(scene.touchchild.activeSelf);
-		Assert.False(children.GetComponent<Collider>().enabled);
+		player.transform.position = children.transform.position;
+		Host.Frame();
+		Assert.Equal(children.transform.position, player.transform.position);
 		Host.Run(1.9f);
 		Assert.Null(scene.sick_child.state);
 		Host.Run(0.2f);

@@ -1,14 +1,11 @@
 using System;
-using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
+using static Scenes;
 using Object = UnityEngine.Object;
 
 public class PhoneTests
 {
-	static string Active => SceneManager.GetActiveScene().name;
-
 	static T Walker<T>(string name) where T : Component
 	{
 		var walker = Host.Add<T>(name);
@@ -18,13 +15,6 @@ public class PhoneTests
 		foreach (var limit in new[] { "limitVerticalMin", "limitHorizontalMin" })
 			typeof(T).GetField(limit).SetValue(walker, -0.2f);
 		return walker;
-	}
-
-	static GameObject Box(string name, float z, string tag = "Untagged")
-	{
-		var box = new GameObject(name, typeof(BoxCollider)) { tag = tag };
-		box.transform.position = new Vector3(0, 0, z);
-		return box;
 	}
 
 	[Fact]
@@ -307,7 +297,7 @@ public class PhoneTests
 	{
 		Host.Reset("normal_game2", "normal_game3");
 		var texts = Host.Add<text_shcange>("texts");
-		var camera = new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
+		var camera = MainCamera();
 		camera.transform.position = new Vector3(230, 0.3f, 77);
 		camera.transform.rotation = Quaternion.Euler(0, -90, 0);
 		var castle = Box("sandcastle", 77);
