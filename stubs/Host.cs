@@ -67,8 +67,8 @@ public static class Host
 	public static T Add<T>(string name) where T : Component => Fill(new GameObject(name).AddComponent<T>());
 
 	/// <summary>
-	/// Gives each unset public field of an engine type a blank object of its name; a script on a
-	/// blank object stays disabled.
+	/// Gives each unset public field that holds a game object, component or asset a blank one of
+	/// the field's name; a script on a blank object stays disabled.
 	/// </summary>
 	public static T Fill<T>(T component) where T : Component
 	{
