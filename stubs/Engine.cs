@@ -21,7 +21,7 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			return Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+			return Host.Active<T>().FirstOrDefault();
 		}
 	}
 

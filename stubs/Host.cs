@@ -153,10 +153,13 @@ public static class Host
 		return null;
 	}
 
-	internal static List<Collider> Colliders()
+	/// <summary>The components of a type on the active objects, in the objects' order.</summary>
+	internal static List<T> Active<T>()
 	{
-		return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().Where(c => c.enabled).ToList();
+		return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
 	}
+
+	internal static List<Collider> Colliders() => Active<Collider>().Where(c => c.enabled).ToList();
 
 	/// <summary>Sends OnTriggerEnter to both objects of each pair of boxes that began to overlap.</summary>
 	static void Touch()

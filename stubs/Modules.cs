@@ -70,8 +70,7 @@ namespace UnityEngine
 		// What XRDevice.DisableAutoXRCameraTracking last set for this camera.
 		public bool trackingDisabled;
 
-		public static Camera main => Host.objects.Where(o => o.activeInHierarchy && o.tag == "MainCamera")
-			.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+		public static Camera main => Host.Active<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera");
 
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
