@@ -15,7 +15,6 @@ public class VRLookwalk2 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        Animator anim = self.GetComponent<Animator>();
         XRDevice.DisableAutoXRCameraTracking(cam, true);
     }
     void OnTriggerEnter(Collider obj)

@@ -19,7 +19,6 @@ public class loading_scene : MonoBehaviour {
 		AsyncOperation operation = SceneManager.LoadSceneAsync ("sick_game1");
 			LoadingScreen.SetActive (true);
 		while (!operation.isDone) {
-			float progress = Mathf.Clamp01(operation.progress / .9f);
 				yield return null;
 		}
 		}
@@ -27,7 +26,6 @@ public class loading_scene : MonoBehaviour {
 		AsyncOperation operation = SceneManager.LoadSceneAsync ("normal_game1");
 		LoadingScreen.SetActive (true);
 		while(!operation.isDone){
-				float progress = Mathf.Clamp01 (operation.progress / .9f);
 				yield return null;
 			}
 		}

@@ -135,7 +135,6 @@ namespace UnityEngine
 
 	public class AsyncOperation
 	{
-		public float progress;
 		public bool isDone;
 		public bool allowSceneActivation = true;
 	}

@@ -111,9 +111,4 @@ namespace UnityEngine
 
 		public static Color black => new Color(0, 0, 0, 1);
 	}
-
-	public static class Mathf
-	{
-		public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
-	}
 }

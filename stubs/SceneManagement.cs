@@ -52,11 +52,8 @@ namespace UnityEngine.SceneManagement
 				var (name, operation) = pending[0];
 				pending.RemoveAt(0);
 				Load(name);
-				operation.progress = 1;
 				operation.isDone = true;
 			}
-			foreach (var (_, operation) in pending)
-				operation.progress = 0.9f;
 		}
 
 		internal static void Load(string sceneName)
