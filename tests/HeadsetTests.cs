@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 public class HeadsetTests
 {
 	[Fact]
-	public void V4_sick_street_waits_for_the_light_then_walks_into_the_noise_to_the_park_wall()
+	public void sick_street_waits_for_the_light_then_walks_into_the_noise_to_the_park_wall()
 	{
 		Host.Reset();
 		SickGame1Vr.Register();
@@ -72,7 +72,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V1_ChooseVideo_plays_the_intro_or_ending_that_num_picks()
+	public void ChooseVideo_plays_the_intro_or_ending_that_num_picks()
 	{
 		video Load(int num)
 		{
@@ -148,7 +148,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V2_startVR_loads_cardboard_then_enables_XR_a_frame_later()
+	public void startVR_loads_cardboard_then_enables_XR_a_frame_later()
 	{
 		Host.Reset("choose_character(VR)");
 		Host.Add<toggleVR>("vr button").startVR();
@@ -159,7 +159,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V3_scene_config_is_shared_by_every_instance()
+	public void scene_config_is_shared_by_every_instance()
 	{
 		Host.Reset("start");
 		var handler = Host.Add<VRSceneConfigHandler>("config");
@@ -174,7 +174,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V5_normal_street_walks_only_once_both_sides_are_looked_at()
+	public void normal_street_walks_only_once_both_sides_are_looked_at()
 	{
 		Host.Reset("normal_game1_vr", "normal_game2_vr");
 		MainCamera();
@@ -213,7 +213,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V6_sand_moves_while_Fire1_is_held_then_the_boy_is_invited_once()
+	public void sand_moves_while_Fire1_is_held_then_the_boy_is_invited_once()
 	{
 		Host.Reset("normal_game2_vr", "normal_game3_vr");
 		var camera = MainCamera();
@@ -278,7 +278,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V7_mother_explains_to_the_player_only_then_the_ending_loads()
+	public void mother_explains_to_the_player_only_then_the_ending_loads()
 	{
 		Host.Reset("normal_game3_vr", "ChooseVideo");
 		var player = Player<controller>(0);
@@ -323,7 +323,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V8_a_kid_touch_overloads_the_boy_who_walks_out_past_the_noise()
+	public void a_kid_touch_overloads_the_boy_who_walks_out_past_the_noise()
 	{
 		Host.Reset("sick_game2_vr", "sick_game3_vr");
 		var player = Player<controller>(-14);
@@ -371,7 +371,7 @@ public class HeadsetTests
 	}
 
 	[Fact]
-	public void V9_talk_locks_head_tracking_once_for_13_6_seconds()
+	public void talk_locks_head_tracking_once_for_13_6_seconds()
 	{
 		Host.Reset("sick_game3_vr");
 		var boy = Host.Add<VRLookwalk2>("boy");

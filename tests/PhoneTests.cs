@@ -18,7 +18,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M1_menu_buttons_load_their_scenes()
+	public void menu_buttons_load_their_scenes()
 	{
 		var buttons = new (Action<change_scene> press, string scene, bool loading, bool keeps, int num)[]
 		{
@@ -62,7 +62,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M2_LoadLvl_replaces_the_scene_by_build_index()
+	public void LoadLvl_replaces_the_scene_by_build_index()
 	{
 		Host.Reset("start", "choose_character", "sick_game1");
 		var level = Host.Add<LoadLevel>("level");
@@ -73,7 +73,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M3_video_scenes_play_their_clip_then_fade_on()
+	public void video_scenes_play_their_clip_then_fade_on()
 	{
 		foreach (var (scene, seconds, next, n) in new[] { ("sick_start_video", 11f, "load", 1), ("normal_start_video", 10f, "load", 2), ("sick_end_video", 15f, "intro_sick", 0), ("normal_end_video", 13.5f, "intro_sick", 0) })
 		{
@@ -94,7 +94,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M4_loading_scene_loads_the_game_that_n_names_and_nothing_when_unset()
+	public void loading_scene_loads_the_game_that_n_names_and_nothing_when_unset()
 	{
 		foreach (var (n, next) in new[] { (1, "sick_game1"), (2, "normal_game1"), (0, "load") })
 		{
@@ -110,7 +110,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M5_sick_street_walks_by_the_stick_outside_its_dead_zone_to_the_park()
+	public void sick_street_walks_by_the_stick_outside_its_dead_zone_to_the_park()
 	{
 		Host.Reset("sick_game1", "sick_game2");
 		var player = Walker<player_move_sick1>("player");
@@ -154,7 +154,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M5_sick_street_camera_events_and_the_park_trigger()
+	public void sick_street_camera_events_and_the_park_trigger()
 	{
 		Host.Reset("sick_game1", "sick_game2");
 		var cameras = Host.Add<sick_game1_camera>("animated camera");
@@ -190,7 +190,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M6_sick_park_child_talks_only_to_its_target_and_walkers_follow_their_paths()
+	public void sick_park_child_talks_only_to_its_target_and_walkers_follow_their_paths()
 	{
 		Host.Reset("sick_game2", "sick_game3");
 		var cameras = Host.Add<sick_game2_controlcamera>("camera control");
@@ -254,7 +254,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M7_normal_street_texts_light_and_walk_to_the_sand()
+	public void normal_street_texts_light_and_walk_to_the_sand()
 	{
 		Host.Reset("normal_game1", "normal_game2");
 		var player = Walker<Player3DExample>("player");
@@ -293,7 +293,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M8_sand_scene_texts_and_dragging_the_sandcastle_to_the_left()
+	public void sand_scene_texts_and_dragging_the_sandcastle_to_the_left()
 	{
 		Host.Reset("normal_game2", "normal_game3");
 		var texts = Host.Add<text_shcange>("texts");
@@ -352,7 +352,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M8_sand_scene_walk_meets_the_boy_once_then_moves_on()
+	public void sand_scene_walk_meets_the_boy_once_then_moves_on()
 	{
 		Host.Reset("normal_game2", "normal_game3");
 		var player = Walker<player_normal_game2_control>("player");
@@ -400,7 +400,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M9_normal_park_asks_the_mother_once_then_leaves()
+	public void normal_park_asks_the_mother_once_then_leaves()
 	{
 		Host.Reset("normal_game3", "normal_end_video");
 		var player = Walker<Player3DExample>("player");
@@ -441,7 +441,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M10_image_effect_animation_events()
+	public void image_effect_animation_events()
 	{
 		Host.Reset("sick_game3");
 		var effects = Host.Add<control_image_effect>("effects");
@@ -462,7 +462,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M11_TIME_hides_a_gazed_object_after_a_second_unless_the_gaze_leaves()
+	public void TIME_hides_a_gazed_object_after_a_second_unless_the_gaze_leaves()
 	{
 		Host.Reset("normal_game1_vr");
 		var gazed = Host.Add<TIME>("right");
@@ -480,7 +480,7 @@ public class PhoneTests
 	}
 
 	[Fact]
-	public void M12_phone_rotate_allows_both_landscape_sides()
+	public void phone_rotate_allows_both_landscape_sides()
 	{
 		Host.Reset("start");
 		Host.Add<phone_rotate>("rotate");
