@@ -40,14 +40,13 @@ public class Player3DExample : MonoBehaviour
     {
         Scene scene = SceneManager.GetActiveScene();
         // Input inside [limitHorizontalMin, limitHorizontalMax] is ignored as a dead zone. Outside
-        // it the player both turns and moves by the vertical axis.
+        // it the player turns, and moves by the vertical axis unless the branch below moves it.
         if (joystick.Horizontal > limitHorizontalMax || joystick.Horizontal < limitHorizontalMin)
         {
-            transform.Translate(joystick.Vertical * moveSpeed * Time.deltaTime * Vector3.forward);
+            if (joystick.Vertical <= limitVerticalMax && joystick.Vertical >= limitVerticalMin)
+                transform.Translate(joystick.Vertical * moveSpeed * Time.deltaTime * Vector3.forward);
             transform.Rotate(joystick.Horizontal * RotateSpeed * Time.deltaTime * Vector3.up);
         }
-        // When both axes pass their limits, the forward move is applied a second time in the same
-        // frame.
         if (joystick.Vertical > limitVerticalMax || joystick.Vertical < limitVerticalMin)
         {
             transform.Translate(joystick.Vertical * moveSpeed * Time.deltaTime * Vector3.forward);
@@ -80,7 +79,7 @@ public class Player3DExample : MonoBehaviour
     {
         yield return new WaitForSeconds(2.5f);
         mother.transform.localPosition = new Vector3(-5.72f, 1.05f, 8.28f);
-        mother.transform.localRotation = new Quaternion(-0.589f, 96.148f, -0.061f, 0.0f);
+        mother.transform.localRotation = Quaternion.Euler(-0.589f, 96.148f, -0.061f);
         // Switch to the second camera and hide the joystick so the player stays still during the
         // talk.
         mecam.SetActive(false);

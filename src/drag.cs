@@ -53,7 +53,7 @@ public class drag : MonoBehaviour {
 			}
 			if (_mouseState)
 			{
-			if ( Target.transform.position.z > 76.16418f ||Target.transform.position.z <=77.644f) {
+			if ( Target.transform.position.z >= 76.16418f &&Target.transform.position.z <=77.644f) {
 				// Only the mouse's horizontal position is followed. Screen height and depth stay
 				// as captured at the press.
 				Vector3 curScreenSpace = new Vector3 (Input.mousePosition.x, screenSpace.y, screenSpace.z);

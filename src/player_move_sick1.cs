@@ -24,7 +24,8 @@ public class player_move_sick1 : MonoBehaviour {
 		Scene currentScene = SceneManager.GetActiveScene ();
 		//左右旋轉
 		if (joystick.Horizontal > limitHorizontalMax || joystick.Horizontal < limitHorizontalMin) {
-			transform.Translate(joystick.Vertical * moveSpeed * Time.deltaTime * Vector3.forward);
+			if (joystick.Vertical <= limitVerticalMax && joystick.Vertical >= limitVerticalMin)
+				transform.Translate(joystick.Vertical * moveSpeed * Time.deltaTime * Vector3.forward);
 			transform.Rotate (joystick.Horizontal * RotateSpeed * Time.deltaTime * Vector3.up);
 		}
 		//前後走

@@ -53,7 +53,8 @@ public class touch : MonoBehaviour {
 				if (sand.transform.position.x >= -3.24f) {
 					Vector3 nextPoint = new Vector3 (-3.24f, sand.transform.position.y, sand.transform.position.z);
 					sand.transform.position = Vector3.MoveTowards (sand.transform.position, nextPoint, Time.deltaTime * 1f);
-					sands.Play ();
+					if (!sands.isPlaying)
+						sands.Play ();
 				}
 
 

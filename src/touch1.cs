@@ -44,10 +44,11 @@ public class touch1 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Fires on any Player-tagged contact; a second contact starts another Whathappen.
+	/// Fires on the first Player-tagged contact; the trigger's collider is then disabled.
 	/// </summary>
 	void OnTriggerEnter(Collider obj){
 		if (obj.gameObject.tag == "Player") {
+			GetComponent<Collider> ().enabled = false;
 			word.text = "他怎麼了?";
 			XRDevice.DisableAutoXRCameraTracking (target, true);
 			StartCoroutine ("Whathappen");

@@ -23,9 +23,10 @@ public class touch3 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Leaving the area (z > -11, or x outside -3.3 to 1.2) starts leave on every frame while
-		// outside, so it can start many times.
+		// Leaving the area (z > -11, or x outside -3.3 to 1.2) starts leave once: this script then
+		// stops updating.
 		if (transform.position.z > -11 || transform.position.x < -3.3 || transform.position.x > 1.2) {
+			enabled = false;
 			StartCoroutine ("leave");
 		}
 	}

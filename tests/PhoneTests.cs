@@ -363,6 +363,10 @@ public class PhoneTests
 		gate.gameObject.AddComponent<BoxCollider>().center = new Vector3(0, 0, -5);
 		gate.normal_game2_aso.Play();
 
+		player.joystick.Move(1, 1);
+		Host.Frame();
+		Assert.Equal(0.2f, player.transform.position.magnitude, 3);
+		player.transform.position = new Vector3(0, 0, 0);
 		player.joystick.Move(0, 0.1f);
 		Host.Frame();
 		Assert.Equal("idle1", player.girl1.state);
@@ -422,6 +426,7 @@ public class PhoneTests
 		Assert.True(player.mecam.activeSelf);
 		Host.Run(0.1f);
 		Assert.Equal(new Vector3(-5.72f, 1.05f, 8.28f), player.mother.transform.localPosition);
+		Assert.Equal(0.994, (player.mother.transform.localRotation * Vector3.forward).x, 3);
 		Assert.False(player.mecam.activeSelf || player.control.activeSelf);
 		Assert.True(player.seccam.activeSelf && player.normal_game3_momtalk.isPlaying);
 		Assert.StartsWith("因為聲音太大聲", player.text.text);
